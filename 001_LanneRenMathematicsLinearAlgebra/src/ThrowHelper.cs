@@ -70,7 +70,7 @@ namespace LanneRen.Mathematics.LinearAlgebra
 		{
 			// The two extra arguments are plural suffixes for the resource text: a count of 1
 			// gives an empty string and any other count, including 0, gives "s". The resource
-			// format must keep seven placeholders in this order, or string.Format throws
+			// format must keep five placeholders in this order, or string.Format throws
 			// FormatException.
 			string message = string.Format(
 				CultureInfo.CurrentCulture, 

@@ -2,6 +2,8 @@ using System;
 
 namespace LanneRen.Mathematics.LinearAlgebra.Sequential
 {
+    using Exceptions = LanneRen.Exceptions;
+
     /// <summary>
     /// This static class contains general methods that handle beteroginic flatten column major matrices.
     /// </summary>

@@ -24,12 +24,12 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
             if (rightHandPart.Length < matrix.Matrix.RowsCount) throw new IncompatibleMatrixVectorException("matrix", matrix.Matrix.RowsCount, matrix.Matrix.ColumnsCount, "rightHandPart", rightHandPart.Length, matrix.Matrix.ColumnsCount);
 
             // Check decomposition algorithm is supported
-            if (matrix.Algorithm != DecompositionAlgorithm.BLOCK && matrix.Algorithm != DecompositionAlgorithm.CROUT && matrix.Algorithm != DecompositionAlgorithm.CHOLESKY) throw new NotSupportedDecompositionAlgorithmException("matrix", matrix.Algorithm);
+            if (matrix.Algorithm != DecompositionAlgorithm.DiagonalAlgorithm && matrix.Algorithm != DecompositionAlgorithm.IncompleteLU && matrix.Algorithm != DecompositionAlgorithm.IncompleteLdlt) throw new NotSupportedDecompositionAlgorithmException("matrix", matrix.Algorithm);
 
             // Solve accordingly to algorithm
             switch (matrix.Algorithm) {
 
-                case DecompositionAlgorithm.CROUT: {
+                case DecompositionAlgorithm.IncompleteLU: {
 
                         // Forward substitution must run before backward substitution. Swapping
                         // them gives a wrong result.
@@ -37,7 +37,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
                         DoubleMatrixExtensions.SolveWithHighTriangle(matrix.Matrix, rightHandPart);
                         break;
                     }
-                case DecompositionAlgorithm.CHOLESKY: {
+                case DecompositionAlgorithm.IncompleteLdlt: {
 
                         // The lower triangle, then the diagonal, then the upper triangle are
                         // applied in that order, each step working on the output of the previous
@@ -47,7 +47,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
                         DoubleMatrixExtensions.SolveWithHighTriangle(matrix.Matrix, rightHandPart);
                         break;
                     }
-                case DecompositionAlgorithm.BLOCK: {
+                case DecompositionAlgorithm.DiagonalAlgorithm: {
 
                         // Only a diagonal solve is performed for this algorithm.
                         DoubleMatrixExtensions.SolveWithDiagonal(matrix.Matrix, rightHandPart);

@@ -1,0 +1,171 @@
+using System;
+using LanneRen.Mathematics.LinearAlgebra.Sequential;
+using Xunit;
+
+namespace LanneRen.Mathematics.LinearAlgebra.Tests
+{
+    /// <summary>
+    /// Builds each of the ten formats as a 3x3 matrix whose pattern stores every cell, and calls
+    /// the typed extension methods of a format through a <see cref="Matrix{T}"/> variable.
+    /// </summary>
+    internal static class Formats
+    {
+        public const Int32 Size = 3;
+
+        public static TheoryData<String> Names
+        {
+            get
+            {
+                return new TheoryData<String>
+                {
+                    "CMDense", "RMDense", "CMFlattenDense", "RMFlattenDense", "DenseSymmetric",
+                    "Diagonal", "CrsSparse", "CcsSparse", "CrcsSparse", "CrcsSparseSymmetric",
+                };
+            }
+        }
+
+        public static Matrix<Double> Create(String name)
+        {
+            Int32[] full = { 0, 3, 6, 9 };
+            Int32[] fullIndexes = { 0, 1, 2, 0, 1, 2, 0, 1, 2 };
+            Int32[] triangle = { 0, 0, 1, 3 };
+            Int32[] triangleIndexes = { 0, 0, 1 };
+            switch (name)
+            {
+                case "CMDense": return CMDenseMatrixExtensions.Create<Double>(Size, Size);
+                case "RMDense": return RMDenseMatrixExtensions.Create<Double>(Size, Size);
+                case "CMFlattenDense": return new CMFlattenDenseMatrix<Double>(Size, Size);
+                case "RMFlattenDense": return new RMFlattenDenseMatrix<Double>(Size, Size);
+                case "DenseSymmetric": return new DenseSymmetricMatrix<Double>(Size);
+                case "Diagonal": return new DiagonalMatrix<Double>(Size);
+                case "CrsSparse": return new CrsSparseMatrix<Double>(Size, Size, full, fullIndexes);
+                case "CcsSparse": return new CcsSparseMatrix<Double>(Size, Size, full, fullIndexes);
+                case "CrcsSparse": return new CrcsSparseMatrix<Double>(triangle, triangleIndexes, triangle, triangleIndexes);
+                default: return new CrcsSparseSymmetricMatrix<Double>(triangle, triangleIndexes);
+            }
+        }
+
+        /// <summary>
+        /// Sets every cell that the format stores on its own to <c>Value(row, column)</c>.
+        /// </summary>
+        public static Matrix<Double> Filled(String name)
+        {
+            Matrix<Double> matrix = Create(name);
+            for (Int32 row = 0; row < Size; row++)
+                for (Int32 column = 0; column < Size; column++)
+                    if (Stores(matrix, row, column))
+                        matrix.SetAt(Value(row, column), row, column);
+            return matrix;
+        }
+
+        public static Double Value(Int32 row, Int32 column)
+        {
+            return 10 * row + column + 1;
+        }
+
+        public static Boolean IsSymmetric(Matrix<Double> matrix)
+        {
+            return matrix is DenseSymmetricMatrix<Double> || matrix is CrcsSparseSymmetricMatrix<Double>;
+        }
+
+        public static Boolean Stores(Matrix<Double> matrix, Int32 row, Int32 column)
+        {
+            return matrix is DiagonalMatrix<Double> ? row == column : !(IsSymmetric(matrix) && column > row);
+        }
+
+        /// <summary>
+        /// The value that a matrix made by <see cref="Filled"/> holds at a cell.
+        /// </summary>
+        public static Double Expected(Matrix<Double> matrix, Int32 row, Int32 column)
+        {
+            if (matrix is DiagonalMatrix<Double> && row != column)
+                return 0;
+            return IsSymmetric(matrix) && column > row ? Value(column, row) : Value(row, column);
+        }
+
+        public static Double TypedGetAt(Matrix<Double> matrix, Int32 row, Int32 column)
+        {
+            switch (matrix)
+            {
+                case CMDenseMatrix<Double> m: return m.GetAt(row, column);
+                case RMDenseMatrix<Double> m: return m.GetAt(row, column);
+                case CMFlattenDenseMatrix<Double> m: return m.GetAt(row, column);
+                case RMFlattenDenseMatrix<Double> m: return m.GetAt(row, column);
+                case DenseSymmetricMatrix<Double> m: return m.GetAt(row, column);
+                case DiagonalMatrix<Double> m: return m.GetAt(row, column);
+                case CrsSparseMatrix<Double> m: return m.GetAt(row, column);
+                case CcsSparseMatrix<Double> m: return m.GetAt(row, column);
+                case CrcsSparseMatrix<Double> m: return m.GetAt(row, column);
+                default: return ((CrcsSparseSymmetricMatrix<Double>)matrix).GetAt(row, column);
+            }
+        }
+
+        public static Matrix<Double> TypedClone(Matrix<Double> matrix)
+        {
+            switch (matrix)
+            {
+                case CMDenseMatrix<Double> m: return m.Clone();
+                case RMDenseMatrix<Double> m: return m.Clone();
+                case CMFlattenDenseMatrix<Double> m: return m.Clone();
+                case RMFlattenDenseMatrix<Double> m: return m.Clone();
+                case DenseSymmetricMatrix<Double> m: return m.Clone();
+                case DiagonalMatrix<Double> m: return m.Clone();
+                case CrsSparseMatrix<Double> m: return m.Clone();
+                case CcsSparseMatrix<Double> m: return m.Clone();
+                case CrcsSparseMatrix<Double> m: return m.Clone();
+                default: return ((CrcsSparseSymmetricMatrix<Double>)matrix).Clone();
+            }
+        }
+
+        public static void TypedClearRow(Matrix<Double> matrix, Int32 row)
+        {
+            switch (matrix)
+            {
+                case CMDenseMatrix<Double> m: m.ClearRow(row); break;
+                case RMDenseMatrix<Double> m: m.ClearRow(row); break;
+                case CMFlattenDenseMatrix<Double> m: m.ClearRow(row); break;
+                case RMFlattenDenseMatrix<Double> m: m.ClearRow(row); break;
+                case DenseSymmetricMatrix<Double> m: m.ClearRow(row); break;
+                case DiagonalMatrix<Double> m: m.ClearRow(row); break;
+                case CrsSparseMatrix<Double> m: m.ClearRow(row); break;
+                case CcsSparseMatrix<Double> m: m.ClearRow(row); break;
+                case CrcsSparseMatrix<Double> m: m.ClearRow(row); break;
+                default: ((CrcsSparseSymmetricMatrix<Double>)matrix).ClearRow(row); break;
+            }
+        }
+
+        public static void TypedClearColumn(Matrix<Double> matrix, Int32 column)
+        {
+            switch (matrix)
+            {
+                case CMDenseMatrix<Double> m: m.ClearColumn(column); break;
+                case RMDenseMatrix<Double> m: m.ClearColumn(column); break;
+                case CMFlattenDenseMatrix<Double> m: m.ClearColumn(column); break;
+                case RMFlattenDenseMatrix<Double> m: m.ClearColumn(column); break;
+                case DenseSymmetricMatrix<Double> m: m.ClearColumn(column); break;
+                case DiagonalMatrix<Double> m: m.ClearColumn(column); break;
+                case CrsSparseMatrix<Double> m: m.ClearColumn(column); break;
+                case CcsSparseMatrix<Double> m: m.ClearColumn(column); break;
+                case CrcsSparseMatrix<Double> m: m.ClearColumn(column); break;
+                default: ((CrcsSparseSymmetricMatrix<Double>)matrix).ClearColumn(column); break;
+            }
+        }
+
+        public static void TypedClear(Matrix<Double> matrix)
+        {
+            switch (matrix)
+            {
+                case CMDenseMatrix<Double> m: m.Clear(); break;
+                case RMDenseMatrix<Double> m: m.Clear(); break;
+                case CMFlattenDenseMatrix<Double> m: m.Clear(); break;
+                case RMFlattenDenseMatrix<Double> m: m.Clear(); break;
+                case DenseSymmetricMatrix<Double> m: m.Clear(); break;
+                case DiagonalMatrix<Double> m: m.Clear(); break;
+                case CrsSparseMatrix<Double> m: m.Clear(); break;
+                case CcsSparseMatrix<Double> m: m.Clear(); break;
+                case CrcsSparseMatrix<Double> m: m.Clear(); break;
+                default: ((CrcsSparseSymmetricMatrix<Double>)matrix).Clear(); break;
+            }
+        }
+    }
+}
