@@ -48,13 +48,37 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
         /// <summary>
         /// Sets every cell that the format stores on its own to <c>Value(row, column)</c>.
         /// </summary>
-        public static Matrix<Double> Filled(String name)
+        public static Matrix<Double> Filled(String name, Func<Int32, Int32, Double> value = null)
         {
             Matrix<Double> matrix = Create(name);
             for (Int32 row = 0; row < Size; row++)
                 for (Int32 column = 0; column < Size; column++)
                     if (Stores(matrix, row, column))
-                        matrix.SetAt(Value(row, column), row, column);
+                        matrix.SetAt((value ?? Value)(row, column), row, column);
+            return matrix;
+        }
+
+        /// <summary>
+        /// Reads every cell of a matrix through <see cref="MatrixExtensions.GetAt{T}"/>.
+        /// </summary>
+        public static Double[,] Dense(Matrix<Double> matrix)
+        {
+            var cells = new Double[matrix.RowsCount, matrix.ColumnsCount];
+            for (Int32 row = 0; row < matrix.RowsCount; row++)
+                for (Int32 column = 0; column < matrix.ColumnsCount; column++)
+                    cells[row, column] = matrix.GetAt(row, column);
+            return cells;
+        }
+
+        /// <summary>
+        /// Sets the cells of a matrix from an array; a symmetric format takes the lower triangle.
+        /// </summary>
+        public static TMatrix From<TMatrix>(TMatrix matrix, Double[,] cells) where TMatrix : Matrix<Double>
+        {
+            for (Int32 row = 0; row < matrix.RowsCount; row++)
+                for (Int32 column = 0; column < matrix.ColumnsCount; column++)
+                    if (Stores(matrix, row, column))
+                        matrix.SetAt(cells[row, column], row, column);
             return matrix;
         }
 

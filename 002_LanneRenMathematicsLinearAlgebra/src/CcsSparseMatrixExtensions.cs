@@ -339,7 +339,6 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
 
                 // This is the range of stored entries in the mapped target column that the row
                 // search walks through.
-                indexIterator = targetColumnsBegins[targetColumnIndex];
                 errorBound = targetColumnsBegins[(targetColumnIndex + 1)];
                 // Source column columnIt of the dense matrix, read by row in the inner loop.
                 middleColumnSource = sourceValues[columnIt];
@@ -360,12 +359,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                             (targetRowsCount - 1));
                     }
 
-                    // indexIterator is not reset between rows, so the scan only moves forward
-                    // through the target column. This keeps each column to one pass, but
-                    // targetRowsIndexes must be in ascending order: a row index smaller than one
-                    // already passed throws ReadOnlyMatrixElementException even when that element
-                    // is stored. A repeated row index finds the same slot again, because the scan
-                    // stops on an equal row.
+                    // The search restarts at the column start for each row, so the row indexes need
+                    // not be ascending; a repeated row index finds the same slot again.
+                    indexIterator = targetColumnsBegins[targetColumnIndex];
                     while (indexIterator < errorBound && targetRowsIndexes_[indexIterator] < targetRowIndex)
                     {
                         indexIterator++;
@@ -447,7 +443,6 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                         (targetColumnsCount - 1));
                 }
 
-                indexIterator = targetColumnsBegins[targetColumnIndex];
                 errorBound = targetColumnsBegins[(targetColumnIndex + 1)];
                 // The source is flattened column by column, so column c starts at c * RowsCount.
                 // With 3 source rows, column 2 starts at offset 6. RowsCount is used rather than
@@ -469,8 +464,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                             (targetRowsCount - 1));
                     }
 
-                    // The scan keeps its position across rows, as in the dense overload, so
-                    // targetRowsIndexes must be ascending here too.
+                    // The search restarts at the column start for each row, as in the dense overload.
+                    indexIterator = targetColumnsBegins[targetColumnIndex];
                     while (indexIterator < errorBound && targetRowsIndexes_[indexIterator] < targetRowIndex)
                     {
                         indexIterator++;

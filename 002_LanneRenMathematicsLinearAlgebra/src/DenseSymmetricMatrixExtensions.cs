@@ -117,9 +117,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                         String paramName = String.Format(CultureInfo.InvariantCulture, "targetColumnsIndexes[{0}]", column);
                         throw new ElementIndexIsOutOfRangeException(paramName, targetColumnIndex, default(Int32), dieResultSize - 1);
                     }
-                    // No swap is made when the target column exceeds the target row, so the packed
-                    // index can land in a later row or past the array end.
-                    dieResultValues[iTarget + targetColumnIndex] = sourceValues[i];
+                    // A target column above the target row is swapped into the lower triangle, as
+                    // SetAt does.
+                    dieResultValues[targetColumnIndex <= targetRowIndex ? iTarget + targetColumnIndex : (((targetColumnIndex + 1) * targetColumnIndex) >> 1) + targetRowIndex] = sourceValues[i];
                     i++;
                 }
             }

@@ -82,10 +82,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     columnIndex = augendColumnsIndexes[i];
 
-                    // Column indexes are range-checked only on the first row, because column index
-                    // 0 is the only one read there. Later rows read columns that have not been
-                    // checked.
-                    if (rowIndex == 0 && (columnIndex < 0 || rowsCount <= columnIndex))
+                    // Each column index is range-checked on the row where it is first read, the
+                    // last column of that row; later rows read it again unchecked.
+                    if (i == rowIndex && (columnIndex < 0 || rowsCount <= columnIndex))
                     {
                         parameterName = String.Format(CultureInfo.CurrentCulture, "augendColumnsIndexes[{0}]", i);
                         throw new ElementIndexIsOutOfRangeException(parameterName, columnIndex, 0, rowsCount - 1);
@@ -179,7 +178,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     columnIndex = augendColumnsIndexes[i];
 
-                    if (rowIndex == 0 && (columnIndex < 0 || rowsCount <= columnIndex))
+                    if (i == rowIndex && (columnIndex < 0 || rowsCount <= columnIndex))
                     {
                         parameterName = String.Format(CultureInfo.CurrentCulture, "augendColumnsIndexes[{0}]", i);
                         throw new ElementIndexIsOutOfRangeException(parameterName, columnIndex, 0, rowsCount - 1);
@@ -266,7 +265,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     columnIndex = minuendColumnsIndexes[i];
 
-                    if (rowIndex == 0 && (columnIndex < 0 || rowsCount <= columnIndex))
+                    if (i == rowIndex && (columnIndex < 0 || rowsCount <= columnIndex))
                     {
                         parameterName = String.Format(CultureInfo.CurrentCulture, "minuendColumnsIndexes[{0}]", i);
                         throw new ElementIndexIsOutOfRangeException(parameterName, columnIndex, 0, rowsCount - 1);
@@ -353,7 +352,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     columnIndex = minuendColumnsIndexes[i];
 
-                    if (rowIndex == 0 && (columnIndex < 0 || rowsCount <= columnIndex))
+                    if (i == rowIndex && (columnIndex < 0 || rowsCount <= columnIndex))
                     {
                         parameterName = String.Format(CultureInfo.CurrentCulture, "minuendColumnsIndexes[{0}]", i);
                         throw new ElementIndexIsOutOfRangeException(parameterName, columnIndex, 0, rowsCount - 1);

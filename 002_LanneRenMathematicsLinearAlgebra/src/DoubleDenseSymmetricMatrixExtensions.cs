@@ -339,10 +339,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
                     columnIndex = augendColumnsIndexes[columnsIndex];
                     if (columnIndex < 0 || columnsCount <= columnIndex) throw new ElementIndexIsOutOfRangeException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "augendColumnsIndexes[{0}]", columnsIndex), columnIndex, 0, columnsCount - 1);
 
-                    // The position is the global row start plus the global column. This lands
-                    // inside that row only when the mapped column does not exceed the mapped row.
-                    // For example, row 3 and column 1 give 7.
-                    augendElements[rowsCount + columnIndex] += addendElements[diagonalIndex];
+                    // The position is the packed cell of the mapped pair in the lower triangle, as
+                    // GetAt takes it: row 3 and column 1 give 7, and so do row 1 and column 3.
+                    augendElements[columnIndex <= augendRowsIndexes[index] ? rowsCount + columnIndex : (columnIndex + 1) * columnIndex / 2 + augendRowsIndexes[index]] += addendElements[diagonalIndex];
 
                     diagonalIndex += 1;
                 }
@@ -390,7 +389,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
 
                     // The factor is applied per element, so addendFactor = 0 leaves augend
                     // unchanged, apart from the index checks.
-                    augendElements[rowsCount + columnIndex] += addendFactor * addendElements[diagonalIndex];
+                    augendElements[columnIndex <= augendRowsIndexes[index] ? rowsCount + columnIndex : (columnIndex + 1) * columnIndex / 2 + augendRowsIndexes[index]] += addendFactor * addendElements[diagonalIndex];
                     
                     diagonalIndex += 1;
                 }
@@ -442,7 +441,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
 
                     // Subtracting repeatedly at the same global position accumulates when index
                     // lists repeat.
-                    minuendElements[rowsCount + columnIndex] -= subtrahendElements[diagonalIndex];
+                    minuendElements[columnIndex <= minuendRowsIndexes[index] ? rowsCount + columnIndex : (columnIndex + 1) * columnIndex / 2 + minuendRowsIndexes[index]] -= subtrahendElements[diagonalIndex];
                     
                     diagonalIndex += 1;
                 }
@@ -488,9 +487,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential {
                     columnIndex = minuendColumnsIndexes[columnsIndex];
                     if (columnIndex < 0 || columnsCount <= columnIndex) throw new ElementIndexIsOutOfRangeException(string.Format(System.Globalization.CultureInfo.InvariantCulture, "minuendColumnsIndexes[{0}]", columnsIndex), columnIndex, 0, columnsCount - 1);
 
-                    // The mapped column must not exceed the mapped row for the offset to stay in
-                    // that row.
-                    minuendElements[rowsCount + columnIndex] -= subtrahendFactor * subtrahendElements[diagonalIndex];
+                    // A mapped column above the mapped row is taken in the lower triangle.
+                    minuendElements[columnIndex <= minuendRowsIndexes[index] ? rowsCount + columnIndex : (columnIndex + 1) * columnIndex / 2 + minuendRowsIndexes[index]] -= subtrahendFactor * subtrahendElements[diagonalIndex];
                     
                     diagonalIndex += 1;
                 }

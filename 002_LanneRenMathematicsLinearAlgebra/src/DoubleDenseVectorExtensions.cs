@@ -430,10 +430,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     string argName = string.Format(System.Globalization.CultureInfo.CurrentCulture, "augendIndexes[{0}]", i);
                     // Elements before index i have already been updated when this throws, so the
-                    // vector is left partly modified. The exception gets i, the position in
-                    // augendIndexes, rather than the bad index value, with the allowed range 0 to
-                    // augend.Length - 1.
-                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, i, 0, augend.Length - 1);
+                    // vector is left partly modified. The exception gets the bad index value, with
+                    // the allowed range 0 to augend.Length - 1.
+                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, index, 0, augend.Length - 1);
                 }
                 // The i-th addend element goes to position augendIndexes[i], not position i. For
                 // example, indexes {2, 0} with addend {5, 7} add 5 to augend[2] and 7 to
@@ -484,7 +483,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     string argName = string.Format(System.Globalization.CultureInfo.CurrentCulture, "augendIndexes[{0}]", i);
                     // Earlier positions have already been changed when this throws; nothing is
                     // rolled back.
-                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, i, 0, augend.Length - 1);
+                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, index, 0, augend.Length - 1);
                 }
                 // With addendFactor -1 this matches the indexed Subtract without a factor.
                 augendValues[index] += addendFactor * addendValues[i];
@@ -528,7 +527,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     string argName = string.Format(System.Globalization.CultureInfo.CurrentCulture, "minuendIndexes[{0}]", i);
                     // Positions before i have already been decreased when this throws.
-                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, i, 0, minuend.Length - 1);
+                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, index, 0, minuend.Length - 1);
                 }
                 minuendValues[index] -= subtrahendValues[i];
             }
@@ -575,7 +574,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     string argName = string.Format(System.Globalization.CultureInfo.CurrentCulture, "minuendIndexes[{0}]", i);
                     // Earlier positions keep their new values when this throws.
-                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, i, 0, minuend.Length - 1);
+                    throw new LanneRen.Exceptions.ElementIndexIsOutOfRangeException(argName, index, 0, minuend.Length - 1);
                 }
                 minuendValues[index] -= subtrahendFactor * subtrahendValues[i];
             }
