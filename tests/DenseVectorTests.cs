@@ -44,13 +44,6 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
             Assert.Contains("targetIndexes[1]", assignError.Message);
             Assert.Contains(" 4,", assignError.Message);
         }
-        private static DenseVector<Double> Vector(params Double[] values)
-        {
-            var vector = new DenseVector<Double>(values.Length);
-            values.CopyTo(vector.Values, 0);
-            return vector;
-        }
-
         [Fact]
         public void DoubleArithmeticMatchesElementwiseComputation()
         {
@@ -74,19 +67,19 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
 
             foreach (var operation in operations)
             {
-                DenseVector<Double> a = Vector(1, 2, 3);
-                operation.Item1(a, Vector(4, 5, 6));
+                DenseVector<Double> a = Formats.Vector(1, 2, 3);
+                operation.Item1(a, Formats.Vector(4, 5, 6));
                 Assert.Equal(operation.Item2, a.Values);
             }
 
-            Assert.Equal(14.0, Vector(1, 2, 3).DotProduct());
-            Assert.Equal(32.0, Vector(1, 2, 3).DotProduct(Vector(4, 5, 6)));
+            Assert.Equal(14.0, Formats.Vector(1, 2, 3).DotProduct());
+            Assert.Equal(32.0, Formats.Vector(1, 2, 3).DotProduct(Formats.Vector(4, 5, 6)));
         }
 
         [Fact]
         public void IndexedArithmeticRefusesTheBadIndexValue()
         {
-            DenseVector<Double> a = Vector(1, 2, 3), b = Vector(4, 5);
+            DenseVector<Double> a = Formats.Vector(1, 2, 3), b = Formats.Vector(4, 5);
             Action[] operations =
             {
                 () => a.Add(new[] { 0, 7 }, b),

@@ -71,13 +71,13 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
         }
 
         /// <summary>
-        /// Sets the cells of a matrix from an array; a symmetric format takes the lower triangle.
+        /// Sets the nonzero cells of a matrix from an array; a symmetric format takes the lower triangle.
         /// </summary>
         public static TMatrix From<TMatrix>(TMatrix matrix, Double[,] cells) where TMatrix : Matrix<Double>
         {
             for (Int32 row = 0; row < matrix.RowsCount; row++)
                 for (Int32 column = 0; column < matrix.ColumnsCount; column++)
-                    if (Stores(matrix, row, column))
+                    if (Stores(matrix, row, column) && cells[row, column] != 0)
                         matrix.SetAt(cells[row, column], row, column);
             return matrix;
         }
@@ -190,6 +190,53 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
                 case CrcsSparseMatrix<Double> m: m.Clear(); break;
                 default: ((CrcsSparseSymmetricMatrix<Double>)matrix).Clear(); break;
             }
+        }
+        /// <summary>
+        /// Builds a CRCS matrix whose pattern is the nonzero cells of an array.
+        /// </summary>
+        public static CrcsSparseMatrix<Double> Crcs(Double[,] cells)
+        {
+            Int32 size = cells.GetLength(0);
+            var lowBegins = new System.Collections.Generic.List<Int32> { 0 };
+            var lowIndexes = new System.Collections.Generic.List<Int32>();
+            var highBegins = new System.Collections.Generic.List<Int32> { 0 };
+            var highIndexes = new System.Collections.Generic.List<Int32>();
+            for (Int32 i = 0; i < size; i++)
+            {
+                for (Int32 j = 0; j < i; j++)
+                {
+                    if (cells[i, j] != 0)
+                        lowIndexes.Add(j);
+                    if (cells[j, i] != 0)
+                        highIndexes.Add(j);
+                }
+                lowBegins.Add(lowIndexes.Count);
+                highBegins.Add(highIndexes.Count);
+            }
+            return From(new CrcsSparseMatrix<Double>(lowBegins.ToArray(), lowIndexes.ToArray(), highBegins.ToArray(), highIndexes.ToArray()), cells);
+        }
+
+        public static DenseVector<Double> Vector(params Double[] values)
+        {
+            var vector = new DenseVector<Double>(values.Length);
+            values.CopyTo(vector.Values, 0);
+            return vector;
+        }
+
+        /// <summary>
+        /// The largest |A x - b| over the rows, with A read through <see cref="MatrixExtensions.GetAt{T}"/>.
+        /// </summary>
+        public static Double MaxResidual(Double[,] a, DenseVector<Double> x, DenseVector<Double> b)
+        {
+            Double max = 0;
+            for (Int32 row = 0; row < b.Length; row++)
+            {
+                Double sum = -b.Values[row];
+                for (Int32 column = 0; column < x.Length; column++)
+                    sum += a[row, column] * x.Values[column];
+                max = Math.Max(max, Math.Abs(sum));
+            }
+            return max;
         }
     }
 }
