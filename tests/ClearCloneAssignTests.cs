@@ -1,4 +1,5 @@
 using System;
+using LanneRen.Mathematics.LinearAlgebra.Exceptions;
 using LanneRen.Mathematics.LinearAlgebra.Sequential;
 using Xunit;
 
@@ -15,22 +16,40 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
 
         [Theory]
         [MemberData(nameof(Formats.Names), MemberType = typeof(Formats))]
-        public void CloneIsIndependentAndClearsClearWhatTheyName(String format)
+        public void CloneAndClearsThroughMatrixWorkOnEveryFormat(String format)
         {
             Matrix<Double> matrix = Formats.Filled(format);
             Boolean symmetric = Formats.IsSymmetric(matrix);
 
-            Matrix<Double> clone = Formats.TypedClone(matrix);
+            Matrix<Double> clone = matrix.Clone();
             Assert.IsType(matrix.GetType(), clone);
-            Formats.TypedClear(matrix);
+            matrix.Clear();
             AssertCells(matrix, (row, column) => 0.0);
             AssertCells(clone, (row, column) => Formats.Expected(clone, row, column));
 
             // In a symmetric format row k and column k are the same cells.
-            Formats.TypedClearRow(clone, 1);
+            clone.ClearRow(1);
             AssertCells(clone, (row, column) => row == 1 || (symmetric && column == 1) ? 0.0 : Formats.Expected(clone, row, column));
-            Formats.TypedClearColumn(clone, 2);
+            clone.ClearColumn(2);
             AssertCells(clone, (row, column) => row == 1 || column == 2 || (symmetric && (column == 1 || row == 2)) ? 0.0 : Formats.Expected(clone, row, column));
+        }
+
+        private sealed class UnregisteredMatrix : Matrix<Double>
+        {
+            public UnregisteredMatrix()
+                : base(1, 1)
+            {
+            }
+        }
+
+        [Fact]
+        public void FormatWithoutProvidersIsRefusedByMatrixExtensions()
+        {
+            var matrix = new UnregisteredMatrix();
+            Action[] calls = { () => matrix.GetAt(0, 0), () => matrix.SetAt(1.0, 0, 0), () => matrix.Clone(), matrix.Clear, () => matrix.ClearRow(0), () => matrix.ClearColumn(0) };
+
+            foreach (Action call in calls)
+                Assert.StartsWith("MatrixExtensions has no operations provider", Assert.Throws<NotFoundOperationsProviderException>(call).Message);
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             // was registered, and both are reported as the same exception.
             if (!((CommonOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
                 (CommonOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
-                throw new NotFoundOperationsProviderException(typeof(IMatrixOperationsProvider), typeof(DoubleMatrixExtensions));
+                throw new NotFoundOperationsProviderException(typeof(IMatrixOperationsProvider), typeof(MatrixExtensions));
 
             // Index checking is left to the provider, so the error raised for a bad index depends
             // on the matrix type.
@@ -136,11 +136,112 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             // registered.
             if (!((CommonOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
                 (CommonOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
-                throw new NotFoundOperationsProviderException(typeof(IMatrixOperationsProvider), typeof(DoubleMatrixExtensions));
+                throw new NotFoundOperationsProviderException(typeof(IMatrixOperationsProvider), typeof(MatrixExtensions));
 
             // Whether the element can be written depends on the provider; sparse types may refuse
             // positions outside their pattern.
             CommonOperationsProviders[matrix.MatrixRegistrationIndex].SetAt(matrix, newValue, rowIndex, columnIndex);
+        }
+
+        /// <summary>
+        /// Returns a new matrix of the same format, size and elements as the specified <see cref="Matrix{T}"/> matrix.
+        /// </summary>
+        /// <typeparam name="T">The type of matrix elements.</typeparam>
+        /// <param name="matrix">The <see cref="Matrix{T}"/>.</param>
+        /// <returns>The clone of <paramref name="matrix"/>.</returns>
+        /// <exception cref="System.ArgumentNullException">
+        /// <paramref name="matrix"/> equals to null.
+        /// </exception>
+        /// <exception cref="NotFoundOperationsProviderException">
+        /// Used provider of cloning operations for the <paramref name="matrix"/> not found.
+        /// </exception>
+        public static Matrix<T> Clone<T>(this Matrix<T> matrix)
+        {
+            // Checks correctness of input parameters.
+            if (matrix == null)
+                throw new ArgumentNullException("matrix");
+
+            if (!((CloneOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
+                (CloneOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
+                throw new NotFoundOperationsProviderException(typeof(ICloneableMatrixOperationsProvider), typeof(MatrixExtensions));
+
+            return CloneOperationsProviders[matrix.MatrixRegistrationIndex].Clone(matrix);
+        }
+
+        /// <summary>
+        /// Sets all elements of the specified <see cref="Matrix{T}"/> matrix to the element's default value.
+        /// </summary>
+        /// <typeparam name="T">The type of matrix elements.</typeparam>
+        /// <param name="matrix">The <see cref="Matrix{T}"/>.</param>
+        /// <exception cref="System.ArgumentNullException">
+        /// <paramref name="matrix"/> equals to null.
+        /// </exception>
+        /// <exception cref="NotFoundOperationsProviderException">
+        /// Used provider of clearing operations for the <paramref name="matrix"/> not found.
+        /// </exception>
+        public static void Clear<T>(this Matrix<T> matrix)
+        {
+            // Checks correctness of input parameters.
+            if (matrix == null)
+                throw new ArgumentNullException("matrix");
+
+            if (!((ClearOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
+                (ClearOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
+                throw new NotFoundOperationsProviderException(typeof(IClearableMatrixOperationsProvider), typeof(MatrixExtensions));
+
+            ClearOperationsProviders[matrix.MatrixRegistrationIndex].Clear(matrix);
+        }
+
+        /// <summary>
+        /// Sets elements of the specified <see cref="Matrix{T}"/> matrix from the row whose index is specified
+        /// by <paramref name="rowIndex"/> to the element's default value.
+        /// </summary>
+        /// <typeparam name="T">The type of matrix elements.</typeparam>
+        /// <param name="matrix">The <see cref="Matrix{T}"/>.</param>
+        /// <param name="rowIndex">The zero-based row index.</param>
+        /// <exception cref="System.ArgumentNullException">
+        /// <paramref name="matrix"/> equals to null.
+        /// </exception>
+        /// <exception cref="NotFoundOperationsProviderException">
+        /// Used provider of clearing operations for the <paramref name="matrix"/> not found.
+        /// </exception>
+        public static void ClearRow<T>(this Matrix<T> matrix, Int32 rowIndex)
+        {
+            // Checks correctness of input parameters.
+            if (matrix == null)
+                throw new ArgumentNullException("matrix");
+
+            if (!((ClearOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
+                (ClearOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
+                throw new NotFoundOperationsProviderException(typeof(IClearableMatrixOperationsProvider), typeof(MatrixExtensions));
+
+            ClearOperationsProviders[matrix.MatrixRegistrationIndex].ClearRow(matrix, rowIndex);
+        }
+
+        /// <summary>
+        /// Sets elements of the specified <see cref="Matrix{T}"/> matrix from the column whose index is specified
+        /// by <paramref name="columnIndex"/> to the element's default value.
+        /// </summary>
+        /// <typeparam name="T">The type of matrix elements.</typeparam>
+        /// <param name="matrix">The <see cref="Matrix{T}"/>.</param>
+        /// <param name="columnIndex">The zero-based column index.</param>
+        /// <exception cref="System.ArgumentNullException">
+        /// <paramref name="matrix"/> equals to null.
+        /// </exception>
+        /// <exception cref="NotFoundOperationsProviderException">
+        /// Used provider of clearing operations for the <paramref name="matrix"/> not found.
+        /// </exception>
+        public static void ClearColumn<T>(this Matrix<T> matrix, Int32 columnIndex)
+        {
+            // Checks correctness of input parameters.
+            if (matrix == null)
+                throw new ArgumentNullException("matrix");
+
+            if (!((ClearOperationsProviders.Length > matrix.MatrixRegistrationIndex) &&
+                (ClearOperationsProviders[matrix.MatrixRegistrationIndex] != null)))
+                throw new NotFoundOperationsProviderException(typeof(IClearableMatrixOperationsProvider), typeof(MatrixExtensions));
+
+            ClearOperationsProviders[matrix.MatrixRegistrationIndex].ClearColumn(matrix, columnIndex);
         }
 
         #region Registration of providers.
