@@ -1,5 +1,4 @@
 using System;
-using LanneRen.Exceptions;
 using LanneRen.Mathematics.LinearAlgebra.Exceptions;
 using LanneRen.Mathematics.LinearAlgebra.Sequential;
 using Xunit;

@@ -19,7 +19,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Exceptions
         /// <param name="vectorLength">Length of vector.</param>
         /// <param name="expectedVectorLength">Length that the vector was expected to have.</param>
         public IncompatibleMatrixVectorException(String matrixName, Int32 matrixRowsCount, Int32 matrixColumnsCount, String vectorName, Int32 vectorLength, Int32 expectedVectorLength)
-            : base(String.Format(CultureInfo.CurrentCulture, Resources.MatrixVectorDimensionsAreIncompatible, matrixName, matrixRowsCount, matrixColumnsCount, vectorName, vectorLength, expectedVectorLength), matrixName + "_" + vectorName)
+            : base(String.Format(CultureInfo.CurrentCulture, Resources.MatrixVectorDimensionsAreIncompatible, matrixName, matrixRowsCount, matrixColumnsCount, vectorName, vectorLength), matrixName + "_" + vectorName)
         {
         }
     }

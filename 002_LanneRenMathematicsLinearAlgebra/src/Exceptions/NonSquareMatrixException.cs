@@ -16,7 +16,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Exceptions
         /// <param name="rowsCount">Number of matrix rows.</param>
         /// <param name="columnsCount">Number of matrix columns.</param>
         public NonSquareMatrixException(String argumentName, Int32 rowsCount, Int32 columnsCount)
-            : base(String.Format(CultureInfo.CurrentCulture, Resources.NonSquareMatrixIsNotSupported, argumentName, rowsCount, columnsCount), argumentName)
+            : base(String.Format(CultureInfo.CurrentCulture, Resources.NonSquareMatrixIsNotSupported, argumentName), argumentName)
         {
         }
     }
