@@ -71,6 +71,13 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
 
             for (Int32 row = 0; row < Formats.Size; row++)
                 Assert.Equal(cells[row, 0] - 2 * cells[row, 1] + 0.5 * cells[row, 2], result.Values[row], 12);
+
+            // A diagonal matrix may scale the multiplier in place.
+            if (matrix is DiagonalMatrix<Double>)
+            {
+                matrix.Multiply(multiplier, multiplier);
+                Assert.Equal(result.Values, multiplier.Values);
+            }
         }
     }
 }

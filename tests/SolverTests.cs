@@ -112,6 +112,10 @@ namespace LanneRen.Mathematics.LinearAlgebra.Tests
             matrix.Multiply(exact, product);
             solver.Solve(new Slae<Double>(matrix, product), again, exact);
             Assert.Equal(exact.Values, again.Values);
+
+            // So does a zero right-hand side with no initial solution, here preconditioned.
+            solver.Solve(new Slae<Double>(matrix, new DenseVector<Double>(5)), again, matrix.Clone().DecomposeByIncompleteLU(), null);
+            Assert.Equal(new Double[5], again.Values);
         }
 
         [Fact]

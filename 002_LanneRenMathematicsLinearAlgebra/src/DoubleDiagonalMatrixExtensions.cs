@@ -430,8 +430,12 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             double[] multiplicandValues = multiplicand.Values, multiplierValues = multiplier.Values, resultValues = result.Values;
             // Result is cleared first so that entries at or beyond the shortest of the three
             // lengths do not keep values from an earlier use. The loop only writes indices below
-            // that bound.
-            result.Clear();
+            // that bound. A result that is the multiplier itself is not cleared, so it is scaled
+            // in place.
+            if (result != multiplier)
+            {
+                result.Clear();
+            }
             // The bound is the smallest of the matrix size, the multiplier length and the result
             // length, so mismatched sizes do not throw.
             int maximumIndex = Math.Min(multiplicand.RowsCount, Math.Min(multiplier.Length, result.Length));

@@ -134,9 +134,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Double normR = norm;
 
             // Residual is reported relative to the starting residual, so the first value is 1
-            // unless the starting residual is zero, in which case 0/0 gives NaN and the stop
-            // criterion alone decides.
-            IterationData<Double> iterationData = new IterationData<Double>() { IterationIndex = 0, Residual = normR / norm };
+            // unless the starting residual is zero: the start then solves the system, and the
+            // residual is reported as 0 rather than 0/0.
+            IterationData<Double> iterationData = new IterationData<Double>() { IterationIndex = 0, Residual = norm == 0.0 ? 0.0 : normR / norm };
             while (!this.StopCriterion.ShouldStop(iterationData))
             {
                 // Each restart begins from the true residual recomputed after the previous update,
@@ -291,7 +291,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Double norm = (Double)Math.Sqrt(this.vectorR.DotProduct());
             Double normR = norm;
 
-            IterationData<Double> iterationData = new IterationData<Double>() { IterationIndex = 0, Residual = normR / norm };
+            IterationData<Double> iterationData = new IterationData<Double>() { IterationIndex = 0, Residual = norm == 0.0 ? 0.0 : normR / norm };
             while (!this.StopCriterion.ShouldStop(iterationData))
             {
                 this.matrixV[0].Assign(this.vectorR);

@@ -43,8 +43,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             if (iterationData == null)
                 throw new ArgumentNullException("iterationData");
 
-            // The default comparer orders NaN below every number, so a NaN residual (a zero
-            // starting residual gives 0/0) stops at once.
+            // The default comparer orders NaN below every number, so a NaN residual stops at once.
             return iterationData.IterationIndex >= this.maxIterationsCount ||
                 Comparer<T>.Default.Compare(iterationData.Residual, this.targetResidual) <= 0;
         }
