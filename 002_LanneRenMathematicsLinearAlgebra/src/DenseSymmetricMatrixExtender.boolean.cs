@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Boolean> target, DenseSymmetricMatrix<Boolean> source)
         {
-            Assign<Boolean>(target, source, 1/*sizeof(Boolean)*/);
+            Assign<Boolean>(target, source, sizeof(Boolean));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Byte> target, DenseSymmetricMatrix<Byte> source)
         {
-            Assign<Byte>(target, source, 1/*sizeof(Byte)*/);
+            Assign<Byte>(target, source, sizeof(Byte));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Char> target, DenseSymmetricMatrix<Char> source)
         {
-            Assign(target, source, 2/*sizeof(Char)*/);
+            Assign(target, source, sizeof(Char));
         }
     }   
 }

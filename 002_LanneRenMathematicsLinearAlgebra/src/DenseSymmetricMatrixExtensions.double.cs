@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Double> target, DenseSymmetricMatrix<Double> source)
         {
-            Assign(target, source, 8/*sizeof(Double)*/);
+            Assign(target, source, sizeof(Double));
         }
     }   
 }

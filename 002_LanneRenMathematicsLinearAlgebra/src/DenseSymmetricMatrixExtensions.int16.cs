@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Int16> target, DenseSymmetricMatrix<Int16> source)
         {
-            Assign(target, source, 2/*sizeof(Int16)*/);
+            Assign(target, source, sizeof(Int16));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Int32> target, DenseSymmetricMatrix<Int32> source)
         {
-            Assign(target, source, 4/*sizeof(Int32)*/);
+            Assign(target, source, sizeof(Int32));
         }
     }
 }

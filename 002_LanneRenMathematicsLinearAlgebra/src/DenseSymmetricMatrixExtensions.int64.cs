@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Int64> target, DenseSymmetricMatrix<Int64> source)
         {
-            Assign(target, source, 8/*sizeof(Int64)*/);
+            Assign(target, source, sizeof(Int64));
         }
     }   
 }

@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseSymmetricMatrix<SByte> target, DenseSymmetricMatrix<SByte> source)
         {
-            Assign(target, source, 1/*sizeof(SByte)*/);
+            Assign(target, source, sizeof(SByte));
         }
     }  
 }

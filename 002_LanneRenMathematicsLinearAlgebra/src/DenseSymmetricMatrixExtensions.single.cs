@@ -10,7 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// </summary>
         public static void Assign(this DenseSymmetricMatrix<Single> target, DenseSymmetricMatrix<Single> source)
         {
-            Assign(target, source, 4/*sizeof(Single)*/);
+            Assign(target, source, sizeof(Single));
         }
     }   
 }

@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseSymmetricMatrix<UInt16> target, DenseSymmetricMatrix<UInt16> source)
         {
-            Assign(target, source, 2/*sizeof(UInt16)*/);
+            Assign(target, source, sizeof(UInt16));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseSymmetricMatrix<UInt32> target, DenseSymmetricMatrix<UInt32> source)
         {
-            Assign(target, source, 4/*sizeof(UInt32)*/);
+            Assign(target, source, sizeof(UInt32));
         }
     }   
 }

@@ -11,7 +11,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseSymmetricMatrix<UInt64> target, DenseSymmetricMatrix<UInt64> source)
         {
-            Assign(target, source, 8/*sizeof(UInt64)*/);
+            Assign(target, source, sizeof(UInt64));
         }
     }   
 }

@@ -123,7 +123,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         {
             // The last argument is the item size in bytes, because the private overload copies
             // with Buffer.BlockCopy, which counts bytes rather than elements.
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(bool));
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this DenseVector<byte> target, DenseVector<byte> source)
         {
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(byte));
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public static void Assign(this DenseVector<char> target, DenseVector<char> source)
         {
             // char is 2 bytes, so copying 3 chars moves 6 bytes.
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(char));
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public static void Assign(this DenseVector<double> target, DenseVector<double> source)
         {
             // double is 8 bytes, so copying 5 items moves 40 bytes.
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(double));
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this DenseVector<short> target, DenseVector<short> source)
         {
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(short));
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public static void Assign(this DenseVector<int> target, DenseVector<int> source)
         {
             // int is 4 bytes, so the byte count is four times the item count.
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(int));
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this DenseVector<long> target, DenseVector<long> source)
         {
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(long));
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseVector<sbyte> target, DenseVector<sbyte> source)
         {
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(sbyte));
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this DenseVector<float> target, DenseVector<float> source)
         {
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(float));
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseVector<ushort> target, DenseVector<ushort> source)
         {
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(ushort));
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseVector<uint> target, DenseVector<uint> source)
         {
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(uint));
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this DenseVector<ulong> target, DenseVector<ulong> source)
         {
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(ulong));
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         {
             // The item size in bytes, which turns column counts into byte widths in the private
             // Assign.
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(bool));
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<byte> target, RMFlattenDenseMatrix<byte> source)
         {
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(byte));
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this RMFlattenDenseMatrix<sbyte> target, RMFlattenDenseMatrix<sbyte> source)
         {
-            Assign(target, source, 1);
+            Assign(target, source, sizeof(sbyte));
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<char> target, RMFlattenDenseMatrix<char> source)
         {
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(char));
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<float> target, RMFlattenDenseMatrix<float> source)
         {
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(float));
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public static void Assign(this RMFlattenDenseMatrix<double> target, RMFlattenDenseMatrix<double> source)
         {
             // double is 8 bytes, so a row of 4 columns is 32 bytes wide.
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(double));
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<short> target, RMFlattenDenseMatrix<short> source)
         {
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(short));
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this RMFlattenDenseMatrix<ushort> target, RMFlattenDenseMatrix<ushort> source)
         {
-            Assign(target, source, 2);
+            Assign(target, source, sizeof(ushort));
         }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<int> target, RMFlattenDenseMatrix<int> source)
         {
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(int));
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this RMFlattenDenseMatrix<uint> target, RMFlattenDenseMatrix<uint> source)
         {
-            Assign(target, source, 4);
+            Assign(target, source, sizeof(uint));
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         /// <para><paramref name="source"/> is a null reference.</para></exception>
         public static void Assign(this RMFlattenDenseMatrix<long> target, RMFlattenDenseMatrix<long> source)
         {
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(long));
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         [CLSCompliant(false)]
         public static void Assign(this RMFlattenDenseMatrix<ulong> target, RMFlattenDenseMatrix<ulong> source)
         {
-            Assign(target, source, 8);
+            Assign(target, source, sizeof(ulong));
         }
 
         /// <summary>
