@@ -10,8 +10,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public Matrix<T> Clone<T>(Matrix<T> source)
         {
             CrcsSparseMatrix<T> srcTyped = source as CrcsSparseMatrix<T>;
-            CrcsSparseMatrix<T> result = srcTyped.Clone();
-            return result;
+            return srcTyped.Clone();
         }
         #endregion
     }

@@ -130,7 +130,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             this.vectorR.Assign(system.RightHandPart);
             this.vectorR.Subtract(this.vectorMV);
 
-            Double norm = (Double)Math.Sqrt(this.vectorR.DotProduct());
+            Double norm = Math.Sqrt(this.vectorR.DotProduct());
             Double normR = norm;
 
             // Residual is reported relative to the starting residual, so the first value is 1
@@ -161,7 +161,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     }
 
                     ++spatialDimension;
-                    matrixH[spatialDimension] = (Double)Math.Sqrt(this.vectorW.DotProduct());
+                    matrixH[spatialDimension] = Math.Sqrt(this.vectorW.DotProduct());
 
                     // A sub-diagonal below the threshold means the Krylov space has become
                     // invariant (a lucky breakdown); the cycle ends with the columns built so far,
@@ -195,7 +195,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     // 0.6, tmp3 = 0.8.
                     Double sin = this.matrixH[i].Values[i];
                     Double cos = this.matrixH[i].Values[i + 1];
-                    Double tmp1 = (Double)Math.Sqrt(sin * sin + cos * cos);
+                    Double tmp1 = Math.Sqrt(sin * sin + cos * cos);
                     Double tmp2 = sin / tmp1;
                     Double tmp3 = cos / tmp1;
 
@@ -255,7 +255,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 this.vectorR.Assign(system.RightHandPart);
                 this.vectorR.Subtract(this.vectorMV);
 
-                normR = (Double)Math.Sqrt(this.vectorR.DotProduct());
+                normR = Math.Sqrt(this.vectorR.DotProduct());
                 // The iteration index counts restart cycles, not inner Arnoldi steps.
                 iterationData.IterationIndex += 1;
                 iterationData.Residual = normR / norm;
@@ -288,7 +288,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             this.vectorR.Assign(system.RightHandPart);
             this.vectorR.Subtract(this.vectorMV);
 
-            Double norm = (Double)Math.Sqrt(this.vectorR.DotProduct());
+            Double norm = Math.Sqrt(this.vectorR.DotProduct());
             Double normR = norm;
 
             IterationData<Double> iterationData = new IterationData<Double>() { IterationIndex = 0, Residual = norm == 0.0 ? 0.0 : normR / norm };
@@ -317,7 +317,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     }
 
                     ++spatialDimension;
-                    matrixH[spatialDimension] = (Double)Math.Sqrt(this.vectorW.DotProduct());
+                    matrixH[spatialDimension] = Math.Sqrt(this.vectorW.DotProduct());
 
                     if (matrixH[spatialDimension] < MinimalUnderDiagonalElement)
                     {
@@ -337,7 +337,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 {
                     Double sin = this.matrixH[i].Values[i];
                     Double cos = this.matrixH[i].Values[i + 1];
-                    Double tmp1 = (Double)Math.Sqrt(sin * sin + cos * cos);
+                    Double tmp1 = Math.Sqrt(sin * sin + cos * cos);
                     Double tmp2 = sin / tmp1;
                     Double tmp3 = cos / tmp1;
 
@@ -392,7 +392,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 this.vectorR.Assign(system.RightHandPart);
                 this.vectorR.Subtract(this.vectorMV);
 
-                normR = (Double)Math.Sqrt(this.vectorR.DotProduct());
+                normR = Math.Sqrt(this.vectorR.DotProduct());
                 iterationData.IterationIndex += 1;
                 iterationData.Residual = normR / norm;
             }

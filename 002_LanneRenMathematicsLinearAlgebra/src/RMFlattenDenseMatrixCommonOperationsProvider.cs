@@ -16,8 +16,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public T GetAt<T>(Matrix<T> matrix, Int32 rowIndex, Int32 columnIndex)
         {
             RMFlattenDenseMatrix<T> matrixTyped = matrix as RMFlattenDenseMatrix<T>;
-            T result = matrixTyped.GetAt(rowIndex, columnIndex);
-            return result;
+            return matrixTyped.GetAt(rowIndex, columnIndex);
         }
 
         public void SetAt<T>(Matrix<T> matrix, T newValue, Int32 rowIndex, Int32 columnIndex)
