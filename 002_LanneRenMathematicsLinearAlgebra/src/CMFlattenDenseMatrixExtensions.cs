@@ -609,9 +609,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                         colIndex, 0, (columnsCount - 1));
                 }
 
-                // colSourceIdnexOffset is where the destination column starts in the target array,
-                // even though its name says source.
-                int colSourceIdnexOffset = colIndex * rowsCount;
+                // targetColumnOffset is where the destination column starts in the target array.
+                int targetColumnOffset = colIndex * rowsCount;
                 // Source column i starts at i * sourceRowsCount, and its rows are read in order 0,
                 // 1, 2 and so on. Only the target positions are scattered.
                 int sourceIndex = i * sourceRowsCount;
@@ -629,7 +628,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                             rowIndex, 0, (rowsCount - 1));
                     }
 
-                    targetValues[colSourceIdnexOffset + rowIndex] = sourceValues[sourceIndex];
+                    targetValues[targetColumnOffset + rowIndex] = sourceValues[sourceIndex];
                     ++sourceIndex;
                 }
             }

@@ -305,7 +305,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Int32 targetColumnsCount = target.ColumnsCount;
 
             Int32[] targetColumnsBegins = target.ColumnsBegins;
-            Int32[] targetRowsIndexes_ = target.RowsIndexes;
+            Int32[] targetMatrixRowsIndexes = target.RowsIndexes;
             T[] targetValues = target.Values;
             T[][] sourceValues = source.Values;
 
@@ -362,12 +362,12 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     // The search restarts at the column start for each row, so the row indexes need
                     // not be ascending; a repeated row index finds the same slot again.
                     indexIterator = targetColumnsBegins[targetColumnIndex];
-                    while (indexIterator < errorBound && targetRowsIndexes_[indexIterator] < targetRowIndex)
+                    while (indexIterator < errorBound && targetMatrixRowsIndexes[indexIterator] < targetRowIndex)
                     {
                         indexIterator++;
                     }
 
-                    if (indexIterator == errorBound || targetRowsIndexes_[indexIterator] != targetRowIndex)
+                    if (indexIterator == errorBound || targetMatrixRowsIndexes[indexIterator] != targetRowIndex)
                     {
                         // Values written before this throw stay written, so a failed Assign can
                         // leave the target partly updated.
@@ -415,7 +415,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Int32 targetColumnsCount = target.ColumnsCount;
 
             Int32[] targetColumnsBegins = target.ColumnsBegins;
-            Int32[] targetRowsIndexes_ = target.RowsIndexes;
+            Int32[] targetMatrixRowsIndexes = target.RowsIndexes;
             T[] targetValues = target.Values;
             T[] sourceValues = source.Values;
 
@@ -466,12 +466,12 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
 
                     // The search restarts at the column start for each row, as in the dense overload.
                     indexIterator = targetColumnsBegins[targetColumnIndex];
-                    while (indexIterator < errorBound && targetRowsIndexes_[indexIterator] < targetRowIndex)
+                    while (indexIterator < errorBound && targetMatrixRowsIndexes[indexIterator] < targetRowIndex)
                     {
                         indexIterator++;
                     }
 
-                    if (indexIterator == errorBound || targetRowsIndexes_[indexIterator] != targetRowIndex)
+                    if (indexIterator == errorBound || targetMatrixRowsIndexes[indexIterator] != targetRowIndex)
                     {
                         // Values already written stay written when this throws.
                         throw new ReadOnlyMatrixElementException("target", targetRowIndex, targetColumnIndex);

@@ -89,10 +89,10 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 throw new ArgumentNullException("source");
 
             Int32 sourceSize = source.RowsCount;
-            Int32 dieResultSize = target.RowsCount;
+            Int32 targetSize = target.RowsCount;
 
             T[] sourceValues = source.Values;
-            T[] dieResultValues = target.Values;
+            T[] targetValues = target.Values;
 
             // The shortest of the source size and both index arrays bounds the copy, so extra
             // indexes are ignored.
@@ -101,10 +101,10 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             for (Int32 row = default(Int32); row < size; row++)
             {
                 Int32 targetRowIndex = targetRowsIndexes[row];
-                if (!(targetRowIndex >= default(Int32) && dieResultSize > targetRowIndex))
+                if (!(targetRowIndex >= default(Int32) && targetSize > targetRowIndex))
                 {
                     String paramName = String.Format(CultureInfo.InvariantCulture, "targetRowsIndexes[{0}]", row);
-                    throw new ElementIndexIsOutOfRangeException(paramName, targetRowIndex, default(Int32), dieResultSize - 1);
+                    throw new ElementIndexIsOutOfRangeException(paramName, targetRowIndex, default(Int32), targetSize - 1);
                 }
                 // i walks the source packed row r in order, from r(r+1)/2 up to r(r+1)/2+r.
                 Int32 i = ((row + 1) * row) >> 1;
@@ -112,14 +112,14 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 for (Int32 column = default(Int32); column <= row; column++)
                 {
                     Int32 targetColumnIndex = targetColumnsIndexes[column];
-                    if (!(targetColumnIndex >= default(Int32) && dieResultSize > targetColumnIndex))
+                    if (!(targetColumnIndex >= default(Int32) && targetSize > targetColumnIndex))
                     {
                         String paramName = String.Format(CultureInfo.InvariantCulture, "targetColumnsIndexes[{0}]", column);
-                        throw new ElementIndexIsOutOfRangeException(paramName, targetColumnIndex, default(Int32), dieResultSize - 1);
+                        throw new ElementIndexIsOutOfRangeException(paramName, targetColumnIndex, default(Int32), targetSize - 1);
                     }
                     // A target column above the target row is swapped into the lower triangle, as
                     // SetAt does.
-                    dieResultValues[targetColumnIndex <= targetRowIndex ? iTarget + targetColumnIndex : (((targetColumnIndex + 1) * targetColumnIndex) >> 1) + targetRowIndex] = sourceValues[i];
+                    targetValues[targetColumnIndex <= targetRowIndex ? iTarget + targetColumnIndex : (((targetColumnIndex + 1) * targetColumnIndex) >> 1) + targetRowIndex] = sourceValues[i];
                     i++;
                 }
             }

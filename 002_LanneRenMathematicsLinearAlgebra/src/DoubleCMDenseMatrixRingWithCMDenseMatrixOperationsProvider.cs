@@ -27,16 +27,16 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         {
             // The "as" cast yields null when either matrix is not a CMDenseMatrix, instead of
             // throwing.
-            CMDenseMatrix<double> lowadend = augend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> loweraddend = addend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAugend = augend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAddend = addend as CMDenseMatrix<double>;
 
             // These asserts are compiled only into Debug builds. In Release, a wrong type fails
             // with a NullReferenceException at the typed call below.
-            Debug.Assert(lowadend != null);
-            Debug.Assert(loweraddend != null);
+            Debug.Assert(lowerAugend != null);
+            Debug.Assert(lowerAddend != null);
 
             // The typed Add does the work, and its result is stored in the augend.
-            lowadend.Add(loweraddend);
+            lowerAugend.Add(lowerAddend);
         }
         /// <summary>
         /// Multiplies the specified factor to all elements of the first specified matrix and then performs the 
@@ -57,17 +57,17 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Add(Matrix<double> augend, double augendFactor, Matrix<double> addend)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowadend = augend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> loweraddend = addend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAugend = augend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAddend = addend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowadend != null);
-            Debug.Assert(loweraddend != null);
+            Debug.Assert(lowerAugend != null);
+            Debug.Assert(lowerAddend != null);
 
             // The factor is passed through unchanged, and the typed overload applies it to the
             // augend.
-            lowadend.Add(augendFactor, loweraddend);
+            lowerAugend.Add(augendFactor, lowerAddend);
         }
         /// <summary>
         /// Performs the <b>componentwise</b> addition operation on the two specified matrixes and stores
@@ -87,17 +87,17 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Add(Matrix<double> augend, Matrix<double> addend, double addendFactor)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowadend = augend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> loweraddend = addend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAugend = augend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAddend = addend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowadend != null);
-            Debug.Assert(loweraddend != null);
+            Debug.Assert(lowerAugend != null);
+            Debug.Assert(lowerAddend != null);
 
             // The argument order matters: a factor after the matrix selects the overload that
             // scales the addend, not the augend.
-            lowadend.Add(loweraddend, addendFactor);
+            lowerAugend.Add(lowerAddend, addendFactor);
         }
         /// <summary>
         /// Multiplies each of two specified factors to each of the specified matrixes and then performs the 
@@ -121,17 +121,17 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Add(Matrix<double> augend, double augendFactor, Matrix<double> addend, double addendFactor)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowadend = augend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> loweraddend = addend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAugend = augend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerAddend = addend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowadend != null);
-            Debug.Assert(loweraddend != null);
+            Debug.Assert(lowerAugend != null);
+            Debug.Assert(lowerAddend != null);
 
             // Both factors are passed straight to the typed overload, in the order augend factor
             // first, addend factor second.
-            lowadend.Add(augendFactor, loweraddend, addendFactor);
+            lowerAugend.Add(augendFactor, lowerAddend, addendFactor);
         }
 
         /// <summary>
@@ -149,16 +149,16 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Subtract(Matrix<double> minuend, Matrix<double> subtrahend)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowminuend = minuend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> lowersubtrahend = subtrahend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerMinuend = minuend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerSubtrahend = subtrahend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowminuend != null);
-            Debug.Assert(lowersubtrahend != null);
+            Debug.Assert(lowerMinuend != null);
+            Debug.Assert(lowerSubtrahend != null);
 
             // The typed Subtract does the work, and its result is stored in the minuend.
-            lowminuend.Subtract(lowersubtrahend);
+            lowerMinuend.Subtract(lowerSubtrahend);
         }
         /// <summary>
         /// Multiplies the specified factor to all elements of the first specified matrix and then performs the 
@@ -179,16 +179,16 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Subtract(Matrix<double> minuend, double minuendFactor, Matrix<double> subtrahend)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowminuend = minuend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> lowersubtrahend = subtrahend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerMinuend = minuend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerSubtrahend = subtrahend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowminuend != null);
-            Debug.Assert(lowersubtrahend != null);
+            Debug.Assert(lowerMinuend != null);
+            Debug.Assert(lowerSubtrahend != null);
 
             // A factor placed before the matrix selects the overload that scales the minuend.
-            lowminuend.Subtract(minuendFactor, lowersubtrahend);
+            lowerMinuend.Subtract(minuendFactor, lowerSubtrahend);
         }
         /// <summary>
         /// Performs the <b>componentwise</b> subtraction operation on the two specified matrixes and stores
@@ -208,16 +208,16 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Subtract(Matrix<double> minuend, Matrix<double> subtrahend, double subtrahendFactor)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowminuend = minuend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> lowersubtrahend = subtrahend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerMinuend = minuend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerSubtrahend = subtrahend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowminuend != null);
-            Debug.Assert(lowersubtrahend != null);
+            Debug.Assert(lowerMinuend != null);
+            Debug.Assert(lowerSubtrahend != null);
 
             // A factor placed after the matrix selects the overload that scales the subtrahend.
-            lowminuend.Subtract(lowersubtrahend, subtrahendFactor);
+            lowerMinuend.Subtract(lowerSubtrahend, subtrahendFactor);
         }
         /// <summary>
         /// Multiplies each of two specified factors to each of the specified matrixes and then performs the 
@@ -241,17 +241,17 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
         public void Subtract(Matrix<double> minuend, double minuendFactor, Matrix<double> subtrahend, double subtrahendFactor)
         {
             // Both operands must be CMDenseMatrix. Any other type becomes null here.
-            CMDenseMatrix<double> lowminuend = minuend as CMDenseMatrix<double>;
-            CMDenseMatrix<double> lowersubtrahend = subtrahend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerMinuend = minuend as CMDenseMatrix<double>;
+            CMDenseMatrix<double> lowerSubtrahend = subtrahend as CMDenseMatrix<double>;
 
             // These asserts exist only in Debug builds, and Release relies on the caller passing
             // the right types.
-            Debug.Assert(lowminuend != null);
-            Debug.Assert(lowersubtrahend != null);
+            Debug.Assert(lowerMinuend != null);
+            Debug.Assert(lowerSubtrahend != null);
 
             // Both factors are passed straight to the typed overload, in the order minuend factor
             // first, subtrahend factor second.
-            lowminuend.Subtract(minuendFactor, lowersubtrahend, subtrahendFactor);
+            lowerMinuend.Subtract(minuendFactor, lowerSubtrahend, subtrahendFactor);
         }
     }
 }

@@ -363,14 +363,14 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             // result.
             for (int columnIndex = 0; columnIndex < multiplierLength; columnIndex++)
             {
-                int multipicandRowColumnIndex = columnIndex * rowsCount;
+                int multiplicandRowColumnIndex = columnIndex * rowsCount;
                 double element = multiplierValues[columnIndex];
 
-                for (int rowIndex = 0; rowIndex < resultLength; rowIndex++, multipicandRowColumnIndex++)
+                for (int rowIndex = 0; rowIndex < resultLength; rowIndex++, multiplicandRowColumnIndex++)
                 {
                     // If result shares its Values array with multiplier, the clear above has
                     // already zeroed the multiplier, so the caller must pass distinct vectors.
-                    resultValues[rowIndex] += multiplicandValues[multipicandRowColumnIndex] * element;   
+                    resultValues[rowIndex] += multiplicandValues[multiplicandRowColumnIndex] * element;   
                 }
             }
         }

@@ -110,7 +110,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var augendRowsCount = augend.RowsCount;
       var augendColumnsCount = augend.ColumnsCount;
       var augendColumnsBegins = augend.ColumnsBegins;
-      var augendRowsIndexes1 = augend.RowsIndexes;
+      var augendMatrixRowsIndexes = augend.RowsIndexes;
       var augendValues = augend.Values;
 
       // Source addend
@@ -153,13 +153,13 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           // A linear scan from the column start finds the slot for the target row. It relies on
           // the column's row indexes being sorted ascending.
           var augendValueIndex = augendColumnBegin;
-          while ((augendValueIndex < augendColumnEnd) && (augendRowsIndexes1[augendValueIndex] < augendRowIndex))
+          while ((augendValueIndex < augendColumnEnd) && (augendMatrixRowsIndexes[augendValueIndex] < augendRowIndex))
           {
             augendValueIndex++;
           }
           // Only elements that already exist in the sparsity pattern can be changed. A target that
           // is not stored throws ReadOnlyMatrixElementException, and earlier additions are kept.
-          if ((augendValueIndex == augendColumnEnd) || (augendRowsIndexes1[augendValueIndex] != augendRowIndex))
+          if ((augendValueIndex == augendColumnEnd) || (augendMatrixRowsIndexes[augendValueIndex] != augendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex);
           }
@@ -203,7 +203,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       // first-pass row checks, sorted columns, a fixed pattern and no rollback.
       var augendColumnsCount = augend.ColumnsCount;
       var augendColumnsBegins = augend.ColumnsBegins;
-      var augendRowsIndexes1 = augend.RowsIndexes;
+      var augendMatrixRowsIndexes = augend.RowsIndexes;
       var augendValues = augend.Values;
 
       // Source addend
@@ -236,11 +236,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var augendValueIndex = augendColumnBegin;
-          while ((augendValueIndex < augendColumnEnd) && (augendRowsIndexes1[augendValueIndex] < augendRowIndex))
+          while ((augendValueIndex < augendColumnEnd) && (augendMatrixRowsIndexes[augendValueIndex] < augendRowIndex))
           {
             augendValueIndex++;
           }
-          if ((augendValueIndex == augendColumnEnd) || (augendRowsIndexes1[augendValueIndex] != augendRowIndex))
+          if ((augendValueIndex == augendColumnEnd) || (augendMatrixRowsIndexes[augendValueIndex] != augendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex);
           }
@@ -285,7 +285,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var augendRowsCount = augend.RowsCount;
       var augendColumnsCount = augend.ColumnsCount;
       var augendColumnsBegins = augend.ColumnsBegins;
-      var augendRowsIndexes1 = augend.RowsIndexes;
+      var augendMatrixRowsIndexes = augend.RowsIndexes;
       var augendValues = augend.Values;
 
       // Source addend
@@ -319,11 +319,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var augendValueIndex = augendColumnBegin;
-          while ((augendValueIndex < augendColumnEnd) && (augendRowsIndexes1[augendValueIndex] < augendRowIndex))
+          while ((augendValueIndex < augendColumnEnd) && (augendMatrixRowsIndexes[augendValueIndex] < augendRowIndex))
           {
             augendValueIndex++;
           }
-          if ((augendValueIndex == augendColumnEnd) || (augendRowsIndexes1[augendValueIndex] != augendRowIndex))
+          if ((augendValueIndex == augendColumnEnd) || (augendMatrixRowsIndexes[augendValueIndex] != augendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex);
           }
@@ -366,7 +366,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var augendRowsCount = augend.RowsCount;
       var augendColumnsCount = augend.ColumnsCount;
       var augendColumnsBegins = augend.ColumnsBegins;
-      var augendRowsIndexes1 = augend.RowsIndexes;
+      var augendMatrixRowsIndexes = augend.RowsIndexes;
       var augendValues = augend.Values;
 
       // Source addend
@@ -398,11 +398,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var augendValueIndex = augendColumnBegin;
-          while ((augendValueIndex < augendColumnEnd) && (augendRowsIndexes1[augendValueIndex] < augendRowIndex))
+          while ((augendValueIndex < augendColumnEnd) && (augendMatrixRowsIndexes[augendValueIndex] < augendRowIndex))
           {
             augendValueIndex++;
           }
-          if ((augendValueIndex == augendColumnEnd) || (augendRowsIndexes1[augendValueIndex] != augendRowIndex))
+          if ((augendValueIndex == augendColumnEnd) || (augendMatrixRowsIndexes[augendValueIndex] != augendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex);
           }
@@ -448,7 +448,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var minuendRowsCount = minuend.RowsCount;
       var minuendColumnsCount = minuend.ColumnsCount;
       var minuendColumnsBegins = minuend.ColumnsBegins;
-      var minuendRowsIndexes1 = minuend.RowsIndexes;
+      var minuendMatrixRowsIndexes = minuend.RowsIndexes;
       var minuendValues = minuend.Values;
 
       // Source subtrahend
@@ -483,13 +483,13 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var minuendValueIndex = minuendColumnBegin;
-          while ((minuendValueIndex < minuendColumnEnd) && (minuendRowsIndexes1[minuendValueIndex] < minuendRowIndex))
+          while ((minuendValueIndex < minuendColumnEnd) && (minuendMatrixRowsIndexes[minuendValueIndex] < minuendRowIndex))
           {
             minuendValueIndex++;
           }
           // Subtraction cannot create new elements. A missing target throws
           // ReadOnlyMatrixElementException, and earlier columns are already changed by then.
-          if ((minuendValueIndex == minuendColumnEnd) || (minuendRowsIndexes1[minuendValueIndex] != minuendRowIndex))
+          if ((minuendValueIndex == minuendColumnEnd) || (minuendMatrixRowsIndexes[minuendValueIndex] != minuendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("minuend", minuendRowIndex, minuendColumnIndex);
           }
@@ -530,7 +530,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var minuendRowsCount = minuend.RowsCount;
       var minuendColumnsCount = minuend.ColumnsCount;
       var minuendColumnsBegins = minuend.ColumnsBegins;
-      var minuendRowsIndexes1 = minuend.RowsIndexes;
+      var minuendMatrixRowsIndexes = minuend.RowsIndexes;
       var minuendValues = minuend.Values;
 
       // Source subtrahend
@@ -562,11 +562,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var minuendValueIndex = minuendColumnBegin;
-          while ((minuendValueIndex < minuendColumnEnd) && (minuendRowsIndexes1[minuendValueIndex] < minuendRowIndex))
+          while ((minuendValueIndex < minuendColumnEnd) && (minuendMatrixRowsIndexes[minuendValueIndex] < minuendRowIndex))
           {
             minuendValueIndex++;
           }
-          if ((minuendValueIndex == minuendColumnEnd) || (minuendRowsIndexes1[minuendValueIndex] != minuendRowIndex))
+          if ((minuendValueIndex == minuendColumnEnd) || (minuendMatrixRowsIndexes[minuendValueIndex] != minuendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("minuend", minuendRowIndex, minuendColumnIndex);
           }
@@ -611,7 +611,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var minuendRowsCount = minuend.RowsCount;
       var minuendColumnsCount = minuend.ColumnsCount;
       var minuendColumnsBegins = minuend.ColumnsBegins;
-      var minuendRowsIndexes1 = minuend.RowsIndexes;
+      var minuendMatrixRowsIndexes = minuend.RowsIndexes;
       var minuendValues = minuend.Values;
 
       // Source subtrahend
@@ -643,11 +643,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var minuendValueIndex = minuendColumnBegin;
-          while ((minuendValueIndex < minuendColumnEnd) && (minuendRowsIndexes1[minuendValueIndex] < minuendRowIndex))
+          while ((minuendValueIndex < minuendColumnEnd) && (minuendMatrixRowsIndexes[minuendValueIndex] < minuendRowIndex))
           {
             minuendValueIndex++;
           }
-          if ((minuendValueIndex == minuendColumnEnd) || (minuendRowsIndexes1[minuendValueIndex] != minuendRowIndex))
+          if ((minuendValueIndex == minuendColumnEnd) || (minuendMatrixRowsIndexes[minuendValueIndex] != minuendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("minuend", minuendRowIndex, minuendColumnIndex);
           }
@@ -689,7 +689,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
       var minuendRowsCount = minuend.RowsCount;
       var minuendColumnsCount = minuend.ColumnsCount;
       var minuendColumnsBegins = minuend.ColumnsBegins;
-      var minuendRowsIndexes1 = minuend.RowsIndexes;
+      var minuendMatrixRowsIndexes = minuend.RowsIndexes;
       var minuendValues = minuend.Values;
 
       // Source subtrahend
@@ -721,11 +721,11 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
           }
 
           var minuendValueIndex = minuendColumnBegin;
-          while ((minuendValueIndex < minuendColumnEnd) && (minuendRowsIndexes1[minuendValueIndex] < minuendRowIndex))
+          while ((minuendValueIndex < minuendColumnEnd) && (minuendMatrixRowsIndexes[minuendValueIndex] < minuendRowIndex))
           {
             minuendValueIndex++;
           }
-          if ((minuendValueIndex == minuendColumnEnd) || (minuendRowsIndexes1[minuendValueIndex] != minuendRowIndex))
+          if ((minuendValueIndex == minuendColumnEnd) || (minuendMatrixRowsIndexes[minuendValueIndex] != minuendRowIndex))
           {
             throw new ReadOnlyMatrixElementException("minuend", minuendRowIndex, minuendColumnIndex);
           }

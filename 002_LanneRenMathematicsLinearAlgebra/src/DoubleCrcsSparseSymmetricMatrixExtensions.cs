@@ -662,7 +662,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Int32[] begins, indexes;
             double[] triangle, rightHandPartValues;
 
-            Int32 indexIndex, rhv;
+            Int32 indexIndex, column;
             Int32 i, j;
             double tm;
 
@@ -690,8 +690,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
 
                 while (j <= indexIndex)
                 {
-                    rhv = indexes[indexIndex];
-                    rightHandPartValues[rhv] -= triangle[indexIndex] * tm;
+                    column = indexes[indexIndex];
+                    rightHandPartValues[column] -= triangle[indexIndex] * tm;
                     --indexIndex;
                 }
             }
@@ -708,7 +708,7 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             Int32[] begins, indexes;
             double[] triangle, diag, rightHandPartValues;
 
-            Int32 indexIndex, rhv;
+            Int32 indexIndex, column;
             Int32 i, j;
             double tm;
 
@@ -735,8 +735,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
 
                 while (j <= indexIndex)
                 {
-                    rhv = indexes[indexIndex];
-                    rightHandPartValues[rhv] -= triangle[indexIndex] * tm;
+                    column = indexes[indexIndex];
+                    rightHandPartValues[column] -= triangle[indexIndex] * tm;
                     --indexIndex;
                 }
             }

@@ -93,9 +93,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             // Copy data
             int augendRowsCount = augend.RowsCount;
             int augendColumnsCount = augend.ColumnsCount;
-            int[] augedRowsBegins = augend.RowsBegins;
-            int[] augedColumnsIndexes = augend.ColumnsIndexes;
-            double[] augedValues = augend.Values;
+            int[] augendRowsBegins = augend.RowsBegins;
+            int[] augendMatrixColumnsIndexes = augend.ColumnsIndexes;
+            double[] augendValues = augend.Values;
             double[][] addendValues = addend.Values;
             // Extra indexes or extra addend rows are ignored without error. The loops work on the
             // smaller of the two counts.
@@ -115,8 +115,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 // The search for each column restarts at the row start, so augendColumnsIndexes
                 // may come in any order. The cost per row is about the column count times the
                 // stored row length.
-                int augendValueIndex = augedRowsBegins[augendRowIndex];
-                int nextAugendRowBegin = augedRowsBegins[augendRowIndex + 1];
+                int augendValueIndex = augendRowsBegins[augendRowIndex];
+                int nextAugendRowBegin = augendRowsBegins[augendRowIndex + 1];
                 double[] addendRow = addendValues[addendRowIndex];
 
                 // Iterate addend values in row
@@ -132,15 +132,15 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     int j;
                     // Linear scan that needs the stored column indexes ascending within the row.
                     // It stops at the first index not below the target.
-                    for (j = augendValueIndex; nextAugendRowBegin > j && augedColumnsIndexes[j] < augendColumnIndex; ++j) {}
+                    for (j = augendValueIndex; nextAugendRowBegin > j && augendMatrixColumnsIndexes[j] < augendColumnIndex; ++j) {}
                     // The sparse pattern is fixed: a position not stored in the augend cannot be
                     // created, so it throws. Values added earlier in this call stay added.
-                    if (nextAugendRowBegin == j || augedColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
+                    if (nextAugendRowBegin == j || augendMatrixColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
                     #endregion
                     #region Add to augend value
                     // Repeated column indexes add the matching addend values into the same stored
                     // element.
-                    augedValues[j] += addendRow[addendColumnIndex];
+                    augendValues[j] += addendRow[addendColumnIndex];
                     #endregion
                 }
             }
@@ -168,9 +168,9 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             // Copy data
             int augendRowsCount = augend.RowsCount;
             int augendColumnsCount = augend.ColumnsCount;
-            int[] augedRowsBegins = augend.RowsBegins;
-            int[] augedColumnsIndexes = augend.ColumnsIndexes;
-            double[] augedValues = augend.Values;
+            int[] augendRowsBegins = augend.RowsBegins;
+            int[] augendMatrixColumnsIndexes = augend.ColumnsIndexes;
+            double[] augendValues = augend.Values;
             double[][] addendValues = addend.Values;
             // Same clamping as the unscaled overload: unmatched indexes or addend rows are
             // ignored.
@@ -184,8 +184,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 // Row indexes are checked one at a time, so a bad index throws after earlier rows
                 // were already updated.
                 if (augendRowIndex < 0 || augendRowsCount <= augendRowIndex) { throw new ElementIndexIsOutOfRangeException(string.Format(System.Globalization.CultureInfo.CurrentCulture, "augendRowsIndexes[{0}]", addendRowIndex), augendRowIndex, 0, augendRowsCount - 1); }
-                int augendValueIndex = augedRowsBegins[augendRowIndex];
-                int nextAugendRowBegin = augedRowsBegins[augendRowIndex + 1];
+                int augendValueIndex = augendRowsBegins[augendRowIndex];
+                int nextAugendRowBegin = augendRowsBegins[augendRowIndex + 1];
                 double[] addendRow = addendValues[addendRowIndex];
 
                 // Iterate addend values in row
@@ -200,15 +200,15 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     int j;
                     // Needs ascending stored column indexes. The scan restarts for each column, so
                     // the requested columns may be in any order.
-                    for (j = augendValueIndex; nextAugendRowBegin > j && augedColumnsIndexes[j] < augendColumnIndex; ++j){ }
+                    for (j = augendValueIndex; nextAugendRowBegin > j && augendMatrixColumnsIndexes[j] < augendColumnIndex; ++j){ }
                     // Positions absent from the sparse pattern throw. Nothing is inserted and
                     // earlier updates are not rolled back.
-                    if (nextAugendRowBegin == j || augedColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
+                    if (nextAugendRowBegin == j || augendMatrixColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
                     #endregion
                     #region Apply factor to augend value to addend value
                     // Example: factor -0.5 with addend value 4.0 changes the stored value by -2.0.
                     // A factor of 0 still needs every position to exist.
-                    augedValues[j] += addendFactor * addendRow[addendColumnIndex];
+                    augendValues[j] += addendFactor * addendRow[addendColumnIndex];
                     #endregion
                 }
             }
@@ -242,8 +242,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             int augendRowsCount = augend.RowsCount;
             int augendColumnsCount = augend.ColumnsCount;
             int[] augendRowsBegins = augend.RowsBegins;
-            int[] augedColumnsIndexes = augend.ColumnsIndexes;
-            double[] augedValues = augend.Values;
+            int[] augendMatrixColumnsIndexes = augend.ColumnsIndexes;
+            double[] augendValues = augend.Values;
             double[] addendValues = addend.Values;
             // The stride is the full addend row length, not the clamped column count, so rows stay
             // aligned when fewer column indexes are given.
@@ -277,13 +277,13 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     int j;
                     // Needs ascending stored column indexes in the row; the scan restarts for each
                     // requested column.
-                    for (j = augendValueIndex; nextAugendRowBegin > j && augedColumnsIndexes[j] < augendColumnIndex; ++j) { }
+                    for (j = augendValueIndex; nextAugendRowBegin > j && augendMatrixColumnsIndexes[j] < augendColumnIndex; ++j) { }
                     // A missing pattern position throws, and values already added in this call
                     // remain.
-                    if (nextAugendRowBegin == j || augedColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
+                    if (nextAugendRowBegin == j || augendMatrixColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
                     #endregion
                     #region Add to augend value
-                    augedValues[j] += addendValues[addendValueIndex];
+                    augendValues[j] += addendValues[addendValueIndex];
                     #endregion
 
                     // Moves to the next column in the same flat row. It is reset from the stride
@@ -318,8 +318,8 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
             int augendRowsCount = augend.RowsCount;
             int augendColumnsCount = augend.ColumnsCount;
             int[] augendRowsBegins = augend.RowsBegins;
-            int[] augedColumnsIndexes = augend.ColumnsIndexes;
-            double[] augedValues = augend.Values;
+            int[] augendMatrixColumnsIndexes = augend.ColumnsIndexes;
+            double[] augendValues = augend.Values;
             double[] addendValues = addend.Values;
             // The full row length is the stride even when the column count is clamped, so row
             // starts stay correct.
@@ -350,14 +350,14 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                     #region Search augend value
                     int j;
                     // Linear scan that needs ascending stored column indexes within the row.
-                    for (j = augendValueIndex; nextAugendRowBegin > j && augedColumnsIndexes[j] < augendColumnIndex; ++j) { }
+                    for (j = augendValueIndex; nextAugendRowBegin > j && augendMatrixColumnsIndexes[j] < augendColumnIndex; ++j) { }
                     // The sparse pattern cannot grow: an absent position throws, with no rollback
                     // of earlier updates.
-                    if (nextAugendRowBegin == j || augedColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
+                    if (nextAugendRowBegin == j || augendMatrixColumnsIndexes[j] != augendColumnIndex) { throw new ReadOnlyMatrixElementException("augend", augendRowIndex, augendColumnIndex); }
                     #endregion
                     #region Apply factor to augend value to addend value
                     // Example: factor 2.0 and addend value 1.5 add 3.0 to the stored element.
-                    augedValues[j] += addendFactor * addendValues[addendValueIndex];
+                    augendValues[j] += addendFactor * addendValues[addendValueIndex];
                     #endregion
 
                     // Keeps the flat position in step with addendColumnIndex within this row.
