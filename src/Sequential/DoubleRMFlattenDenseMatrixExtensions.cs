@@ -507,10 +507,10 @@ public static class DoubleRMFlattenDenseMatrixExtensions
             // The row sum is built in a local and written once at the end. Writing into result on
             // every step would give wrong sums if result shared storage with multiplier.
             double resultRowValue = default(double);
-            // The name multiplierElementIndex stands for the position in the multiplicand's flat
-            // array, starting at the row offset. columnIndex is the position in the vector.
-            for (int multiplierElementIndex = rowOffset, columnIndex = 0; columnIndex < maximalNumberOfColumns; multiplierElementIndex++, columnIndex++)
-                resultRowValue += (multiplicandValues[multiplierElementIndex] * multiplierValues[columnIndex]);
+            // multiplicandElementIndex is the position in the multiplicand's flat array, starting
+            // at the row offset. columnIndex is the position in the vector.
+            for (int multiplicandElementIndex = rowOffset, columnIndex = 0; columnIndex < maximalNumberOfColumns; multiplicandElementIndex++, columnIndex++)
+                resultRowValue += (multiplicandValues[multiplicandElementIndex] * multiplierValues[columnIndex]);
 
             resultValues[rowIndex] = resultRowValue;
         }
