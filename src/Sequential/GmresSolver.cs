@@ -189,33 +189,31 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 Double[] currentMatrixH;
                 for (Int32 i = 0; i < spatialDimension; i++)
                 {
-                    // Despite their names, sin and cos are the diagonal and sub-diagonal entries
-                    // of column i; after normalisation tmp2 and tmp3 are the cosine and sine that
-                    // zero the sub-diagonal, for example entries 3 and 4 give tmp1 = 5, tmp2 =
-                    // 0.6, tmp3 = 0.8.
-                    Double sin = this.matrixH[i].Values[i];
-                    Double cos = this.matrixH[i].Values[i + 1];
-                    Double tmp1 = Math.Sqrt(sin * sin + cos * cos);
-                    Double tmp2 = sin / tmp1;
-                    Double tmp3 = cos / tmp1;
+                    // cosine and sine zero the sub-diagonal entry of column i, for example entries
+                    // 3 and 4 give hypotenuse = 5, cosine = 0.6, sine = 0.8.
+                    Double diagonal = this.matrixH[i].Values[i];
+                    Double subDiagonal = this.matrixH[i].Values[i + 1];
+                    Double hypotenuse = Math.Sqrt(diagonal * diagonal + subDiagonal * subDiagonal);
+                    Double cosine = diagonal / hypotenuse;
+                    Double sine = subDiagonal / hypotenuse;
 
-                    // Column i itself is rotated first, which turns its diagonal into tmp1 and its
-                    // sub-diagonal into zero; the same rotation is then carried across every later
+                    // Column i itself is rotated first, which turns its diagonal into hypotenuse and
+                    // its sub-diagonal into zero; the same rotation is then carried across every later
                     // column, which still holds the original row pair.
                     for (Int32 iIndex = i; iIndex < spatialDimension; iIndex++)
                     {
                         currentMatrixH = this.matrixH[iIndex].Values;
                         Double tmp4 = currentMatrixH[i];
                         Double tmp5 = currentMatrixH[i + 1];
-                        currentMatrixH[i] = tmp2 * tmp4 + tmp3 * tmp5;
-                        currentMatrixH[i + 1] = tmp2 * tmp5 - tmp3 * tmp4;
+                        currentMatrixH[i] = cosine * tmp4 + sine * tmp5;
+                        currentMatrixH[i + 1] = cosine * tmp5 - sine * tmp4;
                     }
 
                     Double tmp = this.vectorD.Values[i];
-                    this.vectorD.Values[i] = tmp2 * tmp;
+                    this.vectorD.Values[i] = cosine * tmp;
                     // D[i + 1] is written rather than accumulated because before this step it has
                     // never been set in this cycle; only D[0] is initialised.
-                    this.vectorD.Values[i + 1] = -tmp3 * tmp;
+                    this.vectorD.Values[i + 1] = -sine * tmp;
                 }
 
                 this.vectorZ.Clear();
@@ -335,24 +333,24 @@ namespace LanneRen.Mathematics.LinearAlgebra.Sequential
                 Double[] currentMatrixH;
                 for (Int32 i = 0; i < spatialDimension; i++)
                 {
-                    Double sin = this.matrixH[i].Values[i];
-                    Double cos = this.matrixH[i].Values[i + 1];
-                    Double tmp1 = Math.Sqrt(sin * sin + cos * cos);
-                    Double tmp2 = sin / tmp1;
-                    Double tmp3 = cos / tmp1;
+                    Double diagonal = this.matrixH[i].Values[i];
+                    Double subDiagonal = this.matrixH[i].Values[i + 1];
+                    Double hypotenuse = Math.Sqrt(diagonal * diagonal + subDiagonal * subDiagonal);
+                    Double cosine = diagonal / hypotenuse;
+                    Double sine = subDiagonal / hypotenuse;
 
                     for (Int32 iIndex = i; iIndex < spatialDimension; iIndex++)
                     {
                         currentMatrixH = this.matrixH[iIndex].Values;
                         Double tmp4 = currentMatrixH[i];
                         Double tmp5 = currentMatrixH[i + 1];
-                        currentMatrixH[i] = tmp2 * tmp4 + tmp3 * tmp5;
-                        currentMatrixH[i + 1] = tmp2 * tmp5 - tmp3 * tmp4;
+                        currentMatrixH[i] = cosine * tmp4 + sine * tmp5;
+                        currentMatrixH[i + 1] = cosine * tmp5 - sine * tmp4;
                     }
 
                     Double tmp = this.vectorD.Values[i];
-                    this.vectorD.Values[i] = tmp2 * tmp;
-                    this.vectorD.Values[i + 1] = -tmp3 * tmp;
+                    this.vectorD.Values[i] = cosine * tmp;
+                    this.vectorD.Values[i + 1] = -sine * tmp;
                 }
 
                 // В векторе vectorZ хранится решение системы H[n - 1]*y[n - 1] = D[n - 1]
